@@ -8,7 +8,7 @@ using System.IO;
 namespace RendaTec
 {
     [Activity(Label = "@string/app_name", MainLauncher = true, Theme = "@style/AppTheme")]
-public class MainActivity : Android.App.Activity
+    public class MainActivity : Activity
     {
         List<string> shoppingItems;
         HashSet<string> greenItems;
